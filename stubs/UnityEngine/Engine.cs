@@ -42,11 +42,10 @@ namespace UnityEngine
 
         internal static void Reset(string scene)
         {
-            foreach (GameObject go in objects)
+            foreach (GameObject go in objects.ToArray())
             {
-                go.destroyed = true;
+                DestroyNow(go);
             }
-            objects.Clear();
             destroyQueue.Clear();
             invokes.Clear();
             routines.Clear();
