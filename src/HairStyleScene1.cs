@@ -494,6 +494,14 @@ public class HairStyleScene1 : MonoBehaviour
         pos.z = 0;
     }
 
+    /// <summary>
+    /// i_count after the last comb set: style 1's ten sets of 9 end at 90 (itmCol counts the sets).
+    /// </summary>
+    protected virtual int lastCount
+    {
+        get { return 90; }
+    }
+
     public void rabotWork()
     {
         // The coroutine is started by its name as a string, so renaming moveRobot breaks this call
@@ -503,8 +511,8 @@ public class HairStyleScene1 : MonoBehaviour
 
     /// <summary>
     /// This plays one comb stroke for the current GameManager.Instance.i_count and then places the
-    /// arrow for the next stroke. i_count 1 to 45 reveal hair_1, 46 to 90 reveal hair_2, and 0 or
-    /// 91 and above play no stroke.
+    /// arrow for the next stroke. i_count 1 to half of lastCount reveal hair_1, the rest up to
+    /// lastCount reveal hair_2, and 0 or above lastCount play no stroke.
     /// </summary>
     IEnumerator moveRobot()
     {
@@ -513,57 +521,13 @@ public class HairStyleScene1 : MonoBehaviour
         // the drag finishes.
         yield return new WaitForSeconds(0.5f);
 
-        // This guard keeps the switch from running at or beyond 91. Values outside 1 to 90 match
-        // no case and fall through to the checks below.
-        if (GameManager.Instance.i_count < 91)
+        // This guard keeps the switch from running beyond lastCount. Values outside 1 to lastCount
+        // match no case and fall through to the checks below.
+        if (GameManager.Instance.i_count <= lastCount)
         {
             switch (GameManager.Instance.i_count)   
             {
-                case 1:
-                case 2:
-                case 3:
-                case 4:
-                case 5:
-                case 6:
-                case 7:
-                case 8:
-                case 9:
-                case 10:
-                case 11:
-                case 12:
-                case 13:
-                case 14:
-                case 15:
-                case 16:
-                case 17:
-                case 18:
-                case 19:
-                case 20:
-                case 21:
-                case 22:
-                case 23:
-                case 24:
-                case 25:
-                case 26:
-                case 27:
-                case 28:
-                case 29:
-                case 30:
-                case 31:
-                case 32:
-                case 33:
-                case 34:
-                case 35:
-                case 36:
-                case 37:
-                case 38:
-                case 39:
-                case 40:
-                case 41:
-                case 42:
-                case 43:
-                case 44:
-                case 45:
+                case int n when n >= 1 && n <= lastCount / 2:
                 // The comb's start position is stored before the tween so it can be sent back to
                 // the same spot after the stroke. It must be read before DOMove begins moving it.
                 Vector3 lastPosition = GameObject.Find("comb").transform.position;
@@ -597,51 +561,7 @@ public class HairStyleScene1 : MonoBehaviour
 
                     break;
 
-                case 46:
-                case 47:
-                case 48:
-                case 49:
-                case 50:
-                case 51:
-                case 52:
-                case 53:
-                case 54:
-                case 55:
-                case 56:
-                case 57:
-                case 58:
-                case 59:
-                case 60:
-                case 61:
-                case 62:
-                case 63:
-                case 64:
-                case 65:
-                case 66:
-                case 67:
-                case 68:
-                case 69:
-                case 70:
-                case 71:
-                case 72:
-                case 73:
-                case 74:
-                case 75:
-                case 76:
-                case 77:
-                case 78:
-                case 79:
-                case 80:
-                case 81:
-                case 82:
-                case 83:
-                case 84:
-                case 85:
-                case 86:
-                case 87:
-                case 88:
-                case 89:
-                case 90:
+                case int n when n > lastCount / 2:
                     // This is the same stroke as the first range, applied to hair_2. The
                     // difference is that the arrow is made transparent at the end, and only the
                     // placement step below makes it opaque again.
@@ -670,9 +590,9 @@ public class HairStyleScene1 : MonoBehaviour
             }
         }
 
-        // This runs after the i_count 90 stroke has already played. It hides the comb, arrow, dot1
+        // This runs after the last stroke (i_count lastCount) has already played. It hides the comb, arrow, dot1
         // and guide points, and moves the robot on x to 3.52, the same x as the braid rest point.
-        if (GameManager.Instance.i_count == 90)
+        if (GameManager.Instance.i_count == lastCount)
         {
             GameObject.Find("comb").GetComponent<SpriteRenderer>().enabled = false;
             GameObject.Find("arrow").GetComponent<SpriteRenderer>().enabled = false;
@@ -684,9 +604,9 @@ public class HairStyleScene1 : MonoBehaviour
             }
         }
 
-        // The index i_count + 1 reaches at most 90, so arrowPos and arrowRot need at least 91
-        // entries. At i_count 0 it starts at index 1, so entry 0 is never read.
-        if(GameManager.Instance.i_count <= 89)
+        // The index i_count + 1 reaches at most lastCount, so arrowPos and arrowRot need at least
+        // lastCount + 1 entries. At i_count 0 it starts at index 1, so entry 0 is never read.
+        if(GameManager.Instance.i_count < lastCount)
         {
             // The 1.2 s wait covers the comb's 1 s return tween before the arrow moves to its next
             // spot.

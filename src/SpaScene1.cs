@@ -181,6 +181,19 @@ public class SpaScene1 : MonoBehaviour {
         {
             
                 selectedItem.transform.position = wp;
+                // Each shampoo layer under the held shampoo that is still hidden shows and counts
+                // one drop; the shower later washes the layers off.
+                if (shampooSelected && !shampooUsed)
+                {
+                    foreach (GameObject layer in ListofShampooLayer)
+                    {
+                        if (!layer.GetComponent<SpriteRenderer>().enabled && selectedItem.GetComponent<SpriteRenderer>().bounds.Contains(layer.transform.position))
+                        {
+                            layer.GetComponent<SpriteRenderer>().enabled = true;
+                            GameManager.Instance.i_shampoDrop++;
+                        }
+                    }
+                }
                 // The shampoo step completes once GameManager.Instance.i_shampoDrop, reset to 0 in
                 // Start, reaches 108 while the shampoo is still held. Clearing selectedItem ends
                 // the drag, and enabling the shower's Animator is what lets onTouchBegan pick the
