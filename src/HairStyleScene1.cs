@@ -590,8 +590,9 @@ public class HairStyleScene1 : MonoBehaviour
             }
         }
 
-        // This runs after the last stroke (i_count lastCount) has already played. It hides the comb, arrow, dot1
-        // and guide points, and moves the robot on x to 3.52, the same x as the braid rest point.
+        // This runs after the last stroke (i_count lastCount) has already played. It hides the
+        // comb, arrow, dot1 and guide points, and moves the robot on x to 3.52, the same x as the
+        // braid rest point.
         if (GameManager.Instance.i_count == lastCount)
         {
             GameObject.Find("comb").GetComponent<SpriteRenderer>().enabled = false;

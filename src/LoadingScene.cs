@@ -7,7 +7,7 @@ using UnityEngine.SceneManagement;
 /// </summary>
 public class LoadingScene : MonoBehaviour
 {
-	public static int SceneNumber = 1;
+	public static int SceneNumber;
 
 	void Start ()
 	{

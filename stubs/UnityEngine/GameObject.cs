@@ -19,8 +19,6 @@ namespace UnityEngine
             get { return active && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); }
         }
 
-        public GameObject() : this("New Game Object") { }
-
         public GameObject(string name)
         {
             this.name = name;
@@ -40,9 +38,9 @@ namespace UnityEngine
         /// </summary>
         public static GameObject Find(string name)
         {
-            foreach (GameObject go in Engine.Alive())
+            foreach (GameObject go in Engine.objects)
             {
-                if (go.name == name)
+                if (go.name == name && go.activeInHierarchy)
                 {
                     return go;
                 }

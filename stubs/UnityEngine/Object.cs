@@ -31,11 +31,11 @@ namespace UnityEngine
         /// </summary>
         public static T FindObjectOfType<T>() where T : Object
         {
-            foreach (GameObject go in Engine.Alive())
+            foreach (GameObject go in Engine.objects)
             {
                 foreach (Component c in go.components)
                 {
-                    if (c is T found && !c.destroyed)
+                    if (c is T found && !c.destroyed && go.activeInHierarchy)
                     {
                         return found;
                     }
