@@ -225,12 +225,14 @@ namespace UnityEngine
         static void Triggers()
         {
             List<BoxCollider2D> colliders = new List<BoxCollider2D>();
+            List<Bounds> boxes = new List<Bounds>();
             foreach (GameObject go in Alive())
             {
                 BoxCollider2D c = go.Existing<BoxCollider2D>();
                 if (c != null && c.enabled)
                 {
                     colliders.Add(c);
+                    boxes.Add(SpriteRenderer.BoundsOf(go));
                 }
             }
             HashSet<(int, int)> now = new HashSet<(int, int)>();
@@ -239,7 +241,7 @@ namespace UnityEngine
             {
                 for (int j = i + 1; j < colliders.Count; j++)
                 {
-                    if (Overlap(SpriteRenderer.BoundsOf(colliders[i].gameObject), SpriteRenderer.BoundsOf(colliders[j].gameObject)))
+                    if (Overlap(boxes[i], boxes[j]))
                     {
                         (int, int) key = (colliders[i].id, colliders[j].id);
                         now.Add(key);
