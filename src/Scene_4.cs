@@ -369,15 +369,14 @@ public class Scene_4 : MonoBehaviour
     }
 
     /// <summary>
-    /// Spins the wheel that matches countMoves, at 150 degrees per second. The blue wheel (0) has
-    /// no loop type, so it stops after one 360-degree turn. The others keep looping until
-    /// onTouchEnded stops them.
+    /// Spins the wheel that matches countMoves, at 150 degrees per second, looping until
+    /// onTouchEnded stops it.
     /// </summary>
     public void showRotation()
     {
         if(countMoves == 0)
         {
-            iTween.RotateBy(GameObject.Find("blue-circle"), iTween.Hash("z", 360f, "speed", 150f, "easetype", iTween.EaseType.linear));
+            iTween.RotateBy(GameObject.Find("blue-circle"), iTween.Hash("z", 360f, "speed", 150f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.loop));
         }
         else if (countMoves == 1)
         {

@@ -59,6 +59,13 @@ public class HairDyeTests
 		Scene_4 dye = OpenDye(1);
 		Player.Tap(dye.btnDown.transform.position);
 		Assert.Equal(0, dye.countMoves);
+		Transform blue = GameObject.Find("blue-circle").transform;
+		Player.PointAt(dye.btnCircle.transform.position);
+		Player.Press();
+		Player.Run(3f);
+		Assert.InRange(blue.eulerAngles.z, 85f, 95f);
+		Player.Release();
+		Player.RunFrame();
 
 		for (int wheel = 1; wheel <= 9; wheel++)
 		{
