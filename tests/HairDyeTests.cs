@@ -53,19 +53,28 @@ public class HairDyeTests
 		return GameObject.Find(wheels[wheel]).transform.localPosition.y;
 	}
 
+	/// <summary>
+	/// Holds the circle button for the given seconds and releases it; returns the wheel's angle
+	/// just before the release.
+	/// </summary>
+	static float HoldCircle(Scene_4 dye, int wheel, float seconds)
+	{
+		Player.PointAt(dye.btnCircle.transform.position);
+		Player.Press();
+		Player.Run(seconds);
+		float held = GameObject.Find(wheels[wheel]).transform.eulerAngles.z;
+		Player.Release();
+		Player.RunFrame();
+		return held;
+	}
+
 	[Fact]
 	public void UpAndDownSweepTheWheelsOneWayAndTheCircleSpinsWhileHeld()
 	{
 		Scene_4 dye = OpenDye(1);
 		Player.Tap(dye.btnDown.transform.position);
 		Assert.Equal(0, dye.countMoves);
-		Transform blue = GameObject.Find("blue-circle").transform;
-		Player.PointAt(dye.btnCircle.transform.position);
-		Player.Press();
-		Player.Run(3f);
-		Assert.InRange(blue.eulerAngles.z, 85f, 95f);
-		Player.Release();
-		Player.RunFrame();
+		Assert.InRange(HoldCircle(dye, 0, 3f), 85f, 95f);
 
 		for (int wheel = 1; wheel <= 9; wheel++)
 		{
@@ -95,13 +104,8 @@ public class HairDyeTests
 
 		Player.Tap(dye.btnUp.transform.position);
 		Player.Run(0.6f);
+		Assert.InRange(HoldCircle(dye, 1, 1f), 145f, 150f);
 		Transform green = GameObject.Find("green-circle").transform;
-		Player.PointAt(dye.btnCircle.transform.position);
-		Player.Press();
-		Player.Run(1f);
-		Assert.InRange(green.eulerAngles.z, 145f, 150f);
-		Player.Release();
-		Player.RunFrame();
 		float stopped = green.eulerAngles.z;
 		Player.Run(1f);
 		Assert.Equal(stopped, green.eulerAngles.z);
