@@ -169,6 +169,7 @@ public class LastScene : MonoBehaviour {
             if (necklace2.GetComponent<SpriteRenderer>().bounds.Contains(indication2.transform.position))
             {
                 necklace2Used = true;
+                indication2.GetComponent<SpriteRenderer>().enabled = false;
                 necklace2.transform.position = new Vector3(-1.25f, 0.7f, 0);
             }
         }

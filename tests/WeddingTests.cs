@@ -3,13 +3,17 @@ using Xunit;
 
 public class WeddingTests
 {
-	static void DragOnto(GameObject item, Vector3 to)
+	/// <summary>
+	/// Drags the item to a point and releases it there; its marker must be hidden before the release.
+	/// </summary>
+	static void DragOnto(GameObject item, Vector3 to, GameObject marker)
 	{
 		Player.PointAt(item.transform.position);
 		Player.Press();
 		Player.RunFrame();
 		Player.PointAt(to);
 		Player.RunFrame();
+		Assert.False(marker.GetComponent<SpriteRenderer>().enabled);
 		Player.Release();
 		Player.RunFrame();
 	}
@@ -46,16 +50,16 @@ public class WeddingTests
 		Assert.True(scene.necklace1.transform.position == new Vector3(1.96f, 1.4f, 0f));
 		Assert.True(scene.necklace2.transform.position == new Vector3(-1.04f, 0.7f, 0f));
 
-		DragOnto(scene.necklace1, new Vector3(1.2f, 2.8f, 0f));
+		DragOnto(scene.necklace1, new Vector3(1.2f, 2.8f, 0f), scene.indication1);
 		Assert.True(scene.necklace1.transform.position == new Vector3(1.37f, 1.407f, 0f));
 		Assert.False(Host.Shows("btnHome"));
 		Player.Tap(scene.btnHome.transform.position);
 		Player.Run(2f);
 		Assert.Empty(Player.LoadedScenes);
 
-		DragOnto(scene.necklace1, new Vector3(0f, 0f, 0f));
+		DragOnto(scene.necklace1, new Vector3(0f, 0f, 0f), scene.indication1);
 		Assert.True(scene.necklace1.transform.position == new Vector3(1.37f, 1.407f, 0f));
-		DragOnto(scene.necklace2, new Vector3(-1.2f, 3.3f, 0f));
+		DragOnto(scene.necklace2, new Vector3(-1.2f, 3.3f, 0f), scene.indication2);
 		Assert.True(scene.necklace2.transform.position == new Vector3(-1.25f, 0.7f, 0f));
 		Assert.True(Host.Shows("btnHome"));
 
