@@ -84,7 +84,7 @@ public class SpaScene2 : MonoBehaviour {
 
     private bool onTouchBegan()
     {
-        Vector3 z = (Vector3)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 z = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         // ScreenToWorldPoint keeps the camera's depth. Flattening z to 0 lets the 2D sprite bounds
         // test hit.
         z.z = 0;
@@ -182,7 +182,7 @@ public class SpaScene2 : MonoBehaviour {
 
     private void onTouchMoved()
     {
-        Vector3 z = (Vector3)Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 z = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         z.z = 0;
         if (selectedItem != null)
         {
