@@ -84,20 +84,20 @@ public class SpaScene2 : MonoBehaviour {
 
     private bool onTouchBegan()
     {
-        Vector3 z = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        Vector3 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
         // ScreenToWorldPoint keeps the camera's depth. Flattening z to 0 lets the 2D sprite bounds
         // test hit.
-        z.z = 0;
+        touchPos.z = 0;
         // Next reacts only once its sprite is shown and the steamer stage is done. The one-second
         // delay leaves time for the sound and particles before the scene changes.
-        if (btnNext.GetComponent<SpriteRenderer>().bounds.Contains(z) && btnNext.GetComponent<SpriteRenderer>().enabled == true && steamerUsed == true)
+        if (btnNext.GetComponent<SpriteRenderer>().bounds.Contains(touchPos) && btnNext.GetComponent<SpriteRenderer>().enabled == true && steamerUsed == true)
         {
             GameObject.Find("clickSound").GetComponent<AudioSource>().Play();
             GameObject.Find("Liberate_02 Butterfly").GetComponent<ParticleSystem>().Play();
             GameObject.Find("power_05").GetComponent<ParticleSystem>().Play();
             Invoke("goToNextScene", 1.0f);
         }
-        if (btnSoap.GetComponent<SpriteRenderer>().bounds.Contains(z))
+        if (btnSoap.GetComponent<SpriteRenderer>().bounds.Contains(touchPos))
         {
             // Soap is the first stage, so unlike the other tools it needs no Animator unlock.
             if (soapUsed == false)
@@ -113,7 +113,7 @@ public class SpaScene2 : MonoBehaviour {
                 selectedItem = GameObject.Find("soap");
             }
         }
-        if (btnShower.GetComponent<SpriteRenderer>().bounds.Contains(z))
+        if (btnShower.GetComponent<SpriteRenderer>().bounds.Contains(touchPos))
         {
             if (btnShower.GetComponent<Animator>().enabled && showerUsed == false)
             {
@@ -128,7 +128,7 @@ public class SpaScene2 : MonoBehaviour {
                 selectedItem = GameObject.Find("shower");
             }
         }
-        if (btnTowel.GetComponent<SpriteRenderer>().bounds.Contains(z))
+        if (btnTowel.GetComponent<SpriteRenderer>().bounds.Contains(touchPos))
         {
             if (btnTowel.GetComponent<Animator>().enabled && towelUsed == false)
             {
@@ -141,7 +141,7 @@ public class SpaScene2 : MonoBehaviour {
                 selectedItem = GameObject.Find("towel");
             }
         }
-        if (btnSteamer.GetComponent<SpriteRenderer>().bounds.Contains(z))
+        if (btnSteamer.GetComponent<SpriteRenderer>().bounds.Contains(touchPos))
         {
             if (btnSteamer.GetComponent<Animator>().enabled && steamerUsed == false)
             {
@@ -182,11 +182,11 @@ public class SpaScene2 : MonoBehaviour {
 
     private void onTouchMoved()
     {
-        Vector3 z = Camera.main.ScreenToWorldPoint(Input.mousePosition);
-        z.z = 0;
+        Vector3 touchPos = Camera.main.ScreenToWorldPoint(Input.mousePosition);
+        touchPos.z = 0;
         if (selectedItem != null)
         {
-            selectedItem.transform.position = z;
+            selectedItem.transform.position = touchPos;
 
             // Progress is counted per frame of overlap, not per second, so a faster frame rate
             // finishes sooner. Alpha is never clamped here.
