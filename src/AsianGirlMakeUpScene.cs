@@ -28,7 +28,7 @@ public class AsianGirlMakeUpScene : MonoBehaviour
 	/// Static, so the chosen lipstick index survives scene reloads; showLipstic sets it and the
 	/// lips sprite later reads it.
 	/// </summary>
-	static int temp=0;
+	static int selectedLipstic=0;
 	Vector3 location;
 	void Start () 
 	{
@@ -165,11 +165,11 @@ public class AsianGirlMakeUpScene : MonoBehaviour
 			lipsticButtonOn.GetComponent<SpriteRenderer> ().enabled = true;
 
 			// Same dab pattern as the eye shadow arm, with the lips sprite taken from arrLips at
-			// the index stored in temp.
+			// the index stored in selectedLipstic.
 			GameObject.Find ("robort_for_lipstic").transform.DOMoveX (3.45f, 2f).OnComplete(() => {
 				GameObject.Find ("robort_for_lipstic").transform.DOMoveX (3.92f, 0.5f).OnComplete (() => {
 					GameObject.Find ("lips").GetComponent<SpriteRenderer> ().enabled = true;
-					GameObject.Find ("lips").GetComponent<SpriteRenderer> ().sprite = arrLips [temp];
+					GameObject.Find ("lips").GetComponent<SpriteRenderer> ().sprite = arrLips [selectedLipstic];
 					GameObject.Find ("robort_for_lipstic").transform.DOMoveX (3.44f, 0.5f).OnComplete (() => {
 						GameObject.Find ("robort_for_lipstic").transform.DOMoveX (3.92f, 0.5f).OnComplete (() => {
 							GameObject.Find ("robort_for_lipstic").transform.DOMoveX (7.43f, 1f);
@@ -214,13 +214,13 @@ public class AsianGirlMakeUpScene : MonoBehaviour
 
 	}
 	/// <summary>
-	/// Stores the index in temp for the later lips sprite, so arrLips must be at least as long as
+	/// Stores the index in selectedLipstic for the later lips sprite, so arrLips must be at least as long as
 	/// arrLipstic.
 	/// </summary>
 	public void showLipstic(int lipstic) {
 		GameObject.Find("lipstic").GetComponent<SpriteRenderer>().enabled = true;
 		GameObject.Find("lipstic").GetComponent<SpriteRenderer>().sprite = arrLipstic[lipstic];
-		temp = lipstic;
+		selectedLipstic = lipstic;
 
 		GameObject.Find ("robort_for_lipstic").transform.DOMoveX (4.5f, 1f);
 

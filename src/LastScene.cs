@@ -135,7 +135,7 @@ public class LastScene : MonoBehaviour {
         CharacterSelectionScene.selectCharacter = 1;
         HairSelectionScene.hairSelection = 1;
         SpaScene1.shampooUsed = false;
-        MakeUpScene.temp = 0;
+        MakeUpScene.selectedLipstic = 0;
 
         // LoadingScene reads this number to decide which scene to open next.
         LoadingScene.SceneNumber = 14;

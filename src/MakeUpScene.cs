@@ -57,7 +57,7 @@ public class MakeUpScene : MonoBehaviour
     /// tapped, where it selects the matching lips sprite; it also keeps its value across scene
     /// loads.
     /// </summary>
-    public static int temp = 0;
+    public static int selectedLipstic = 0;
     private Vector3 location;
     /// <summary>
     /// While true, the five menu buttons ignore taps; it is cleared by showDress, showNecklace or
@@ -356,9 +356,9 @@ public class MakeUpScene : MonoBehaviour
             lipsticGrid.SetActive(false);
             lipsticButtonOff.GetComponent<SpriteRenderer>().enabled = false;
             lipsticButtonOn.GetComponent<SpriteRenderer>().enabled = true;
-            // Relies on temp having been set by showLipstic; arrLips must be indexed in the same
+            // Relies on selectedLipstic having been set by showLipstic; arrLips must be indexed in the same
             // order as arrLipstic.
-            GameObject.Find("lips").GetComponent<SpriteRenderer>().sprite = arrLips[temp];
+            GameObject.Find("lips").GetComponent<SpriteRenderer>().sprite = arrLips[selectedLipstic];
             iTween.MoveTo(GameObject.Find("robort_for_lipstic"), iTween.Hash("x", 3.34f, "time", 1f, "easetype", iTween.EaseType.linear, "looptype", iTween.LoopType.pingPong));
             b_lipstick = true;
         }
@@ -451,7 +451,7 @@ public class MakeUpScene : MonoBehaviour
     {
         GameObject.Find("lipstic").GetComponent<SpriteRenderer>().enabled = true;
         GameObject.Find("lipstic").GetComponent<SpriteRenderer>().sprite = arrLipstic[lipstic];
-        temp = lipstic;
+        selectedLipstic = lipstic;
         iTween.MoveTo(GameObject.Find("robort_for_lipstic"), iTween.Hash("x", 4.14f, "y",-0.41f, "time", 1f, "Easetype", iTween.EaseType.linear));
         lipsticButtonOff.GetComponent<Animator>().enabled = true;
         lipsticGrid.SetActive(false);

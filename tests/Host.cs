@@ -19,7 +19,7 @@ static class Host
 		CharacterSelectionScene.selectCharacter = 1;
 		HairSelectionScene.hairSelection = 1;
 		SpaScene1.shampooUsed = false;
-		MakeUpScene.temp = 0;
+		MakeUpScene.selectedLipstic = 0;
 	}
 
 	/// <summary>

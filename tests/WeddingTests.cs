@@ -31,7 +31,7 @@ public class WeddingTests
 		CharacterSelectionScene.selectCharacter = 2;
 		HairSelectionScene.hairSelection = 3;
 		SpaScene1.shampooUsed = true;
-		MakeUpScene.temp = 2;
+		MakeUpScene.selectedLipstic = 2;
 		LastScene scene = Host.Script<LastScene>("LastScene");
 		scene.btnNecklace = Host.Place("btnNecklace", -2.5f, -4f);
 		scene.btnNecklace2 = Host.Place("btnNecklace2", 2.5f, -4f);
@@ -72,6 +72,6 @@ public class WeddingTests
 		Assert.Equal(1, CharacterSelectionScene.selectCharacter);
 		Assert.Equal(1, HairSelectionScene.hairSelection);
 		Assert.False(SpaScene1.shampooUsed);
-		Assert.Equal(0, MakeUpScene.temp);
+		Assert.Equal(0, MakeUpScene.selectedLipstic);
 	}
 }
