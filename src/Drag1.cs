@@ -55,7 +55,7 @@ public class Drag1 : MonoBehaviour
         GameObject.Find("s1").GetComponent<BoxCollider2D>().enabled = true;
         GameObject.Find("s2").GetComponent<BoxCollider2D>().enabled = true;
         GameObject.Find("dot1").GetComponent<BoxCollider2D>().enabled = true;
-        GameManager.Instance.b_gift_p_1 = true;
+        GameManager.Instance.b_dotReleased = true;
 
     }
 }

@@ -12,7 +12,7 @@ public class GameManager
 	/// Where the comb tool was pressed, so it can be put back there.
 	/// </summary>
 	public Vector3 is_old_position;
-	public bool b_gift_p_1, b_is_tf, b_color;
+	public bool b_dotReleased, b_arrowReached, b_color;
 	/// <summary>
 	/// False while the exit dialog shows.
 	/// </summary>

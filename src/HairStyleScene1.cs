@@ -45,8 +45,8 @@ public class HairStyleScene1 : MonoBehaviour
 
         // These GameManager flags and counters are reset here, so every entry into the scene
         // starts with the comb sequence at i_count 0 and no pending re-arm request.
-        GameManager.Instance.b_is_tf = false;
-        GameManager.Instance.b_gift_p_1 = false;
+        GameManager.Instance.b_arrowReached = false;
+        GameManager.Instance.b_dotReleased = false;
         GameManager.Instance.i_count = 0;
         GameManager.Instance.i_coll = 0;
 
@@ -72,10 +72,10 @@ public class HairStyleScene1 : MonoBehaviour
             onTouchEnded();
         }
 
-        // This check must run before the b_gift_p_1-only check below. It clears b_gift_p_1, so
+        // This check must run before the b_dotReleased-only check below. It clears b_dotReleased, so
         // both blocks never run in the same frame. This block also re-enables the dot1 collider,
         // which the next block does not.
-        if (GameManager.Instance.b_is_tf == true && GameManager.Instance.b_gift_p_1 == true)
+        if (GameManager.Instance.b_arrowReached == true && GameManager.Instance.b_dotReleased == true)
         {
             // The guide points sp1 to sp6 get their colliders back but stay invisible. They are
             // hit targets for the drag, not visuals.
@@ -86,15 +86,15 @@ public class HairStyleScene1 : MonoBehaviour
             }
             GameObject.Find("dot1").GetComponent<BoxCollider2D>().enabled = true;
 
-            GameManager.Instance.b_is_tf = false;
-            GameManager.Instance.b_gift_p_1 = false;
+            GameManager.Instance.b_arrowReached = false;
+            GameManager.Instance.b_dotReleased = false;
             // Clearing i_coll restarts the count for the next drag across the guide points.
             GameManager.Instance.i_coll = 0;
         }
 
-        // This is reached only when b_gift_p_1 is set without b_is_tf, or when it was set after
+        // This is reached only when b_dotReleased is set without b_arrowReached, or when it was set after
         // the block above ran. It re-arms the guide points but leaves dot1 as it is.
-        if (GameManager.Instance.b_gift_p_1 == true)
+        if (GameManager.Instance.b_dotReleased == true)
         {
             for (int i = 1; i <= 6; i++)
             {
@@ -102,7 +102,7 @@ public class HairStyleScene1 : MonoBehaviour
                 GameObject.Find("sp" + i).GetComponent<SpriteRenderer>().enabled = false;
             }
             GameManager.Instance.i_coll = 0;
-            GameManager.Instance.b_gift_p_1 = false;
+            GameManager.Instance.b_dotReleased = false;
         }
     }
 

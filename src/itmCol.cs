@@ -22,7 +22,7 @@ public class itmCol : MonoBehaviour
 			GameObject.Find("s2").GetComponent<BoxCollider2D>().enabled = false;
 			this.gameObject.GetComponent<BoxCollider2D>().enabled = false;
 			yield return new WaitForSeconds(.7f);
-			GameManager.Instance.b_is_tf = true;
+			GameManager.Instance.b_arrowReached = true;
 
 		}
 	}
