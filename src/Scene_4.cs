@@ -543,15 +543,15 @@ public class Scene_4 : MonoBehaviour
         }
     }
     /// <summary>
-    /// Colours the section that is next to be filled (i_Coloer) and the brush with colrs[laye], and
-    /// turns on the machine button. colrs must have an entry at index laye, and robotPos at
+    /// Colours the section that is next to be filled (i_Coloer) and the brush with colrs[color], and
+    /// turns on the machine button. colrs must have an entry at index color, and robotPos at
     /// i_Coloer, which goes up to 12.
     /// </summary>
-    public void selectColorForHairsLayer(int laye)
+    public void selectColorForHairsLayer(int color)
     {
         iTween.MoveTo(Robot, iTween.Hash("position", robotPos[GameManager.Instance.i_Coloer], "time", 0.1f, "Easetype", iTween.EaseType.linear));
-        GameObject.Find("hair_" + GameManager.Instance.i_Coloer).GetComponent<Image>().color=colrs[laye];
-        GameObject.Find("brush-part-2").GetComponent<SpriteRenderer>().color = colrs[laye];
+        GameObject.Find("hair_" + GameManager.Instance.i_Coloer).GetComponent<Image>().color=colrs[color];
+        GameObject.Find("brush-part-2").GetComponent<SpriteRenderer>().color = colrs[color];
         GameObject.Find("onBtn").GetComponent<tk2dButton>().enabled = true;
         GameObject.Find("Gud").GetComponent<ParticleSystem>().Play();
         GameObject.Find("sparkleSound").GetComponent<AudioSource>().Play();
@@ -561,10 +561,10 @@ public class Scene_4 : MonoBehaviour
     /// selectColorForHairsLayer is coloured through its Image instead. It then turns on the "bb"
     /// next button.
     /// </summary>
-    public void selectColorForHairsLayer1(int laye)
+    public void selectColorForHairsLayer1(int color)
     {
         GameObject.Find("bb").GetComponent<tk2dButton>().enabled = true ;
-        GameObject.Find("hair_" + GameManager.Instance.i_color3).GetComponent<SpriteRenderer>().color = colrs[laye];
+        GameObject.Find("hair_" + GameManager.Instance.i_color3).GetComponent<SpriteRenderer>().color = colrs[color];
         GameObject.Find("Gud").GetComponent<ParticleSystem>().Play();
         GameObject.Find("sparkleSound").GetComponent<AudioSource>().Play();
     }
