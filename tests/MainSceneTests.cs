@@ -19,7 +19,7 @@ public class MainSceneTests
 	public void PlayOpensCharacterSelectionThroughLoadingScene()
 	{
 		TeldetixAli.HideAddBanner();
-		MainScene menu = OpenMenu();
+		OpenMenu();
 		GameObject music = GameObject.Find("bgSound");
 		Assert.True(TeldetixAli.BannerShowing);
 		Assert.Equal(TeldetixAli.TeldetixAdPostion.BANNER_TOP, TeldetixAli.BannerPosition);
